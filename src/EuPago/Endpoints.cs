@@ -9,7 +9,7 @@ namespace CalviVo.EuPago
         private bool _live;
         private const string EndpointRestApi = "{0}/clientes/rest_api";
         private const string EndpointCreditCard = "{0}/api/v1.02";
-        private const string SandboxUrl = "https://sandbox.eupago.pt";
+        private static string SandboxUrl => System.Environment.GetEnvironmentVariable("EUPAGO_SANDBOX_URL") ?? "https://sandbox.eupago.pt";
         private const string LiveUrl1 = "https://clientes.eupago.pt";
         private const string LiveUrl2 = "https://seguro.eupago.pt";
 

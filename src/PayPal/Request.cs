@@ -27,7 +27,7 @@ public class Request
 
     #region URL Endpoints
 
-    private const string SandboxUrl = "https://api-m.sandbox.paypal.com";
+    private static string SandboxUrl => Environment.GetEnvironmentVariable("PAYPAL_SANDBOX_URL") ?? "https://api-m.sandbox.paypal.com";
     private const string LiveUrl = "https://api-m.paypal.com";
 
     #endregion
