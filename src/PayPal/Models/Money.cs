@@ -13,8 +13,8 @@ internal class Money
     public string CurrencyCode { get; set; }
     
     /// <summary>
-    /// Ignore also drops a value of 0, because 0 is the default for decimal.
+    /// Always written, so a value of 0 is sent too.
     /// </summary>
-    [JsonProperty("value", DefaultValueHandling = DefaultValueHandling.Ignore)]
+    [JsonProperty("value")]
     public decimal Value { get; set; }
 }
