@@ -81,16 +81,24 @@ public class EuPagoTests(Sandbox sandbox)
     }
 
     [Fact]
-    public async Task ReferenceInfo_SumsOnlyPaidPaymentsMadePositive()
+    public async Task ReferenceInfo_SumsOnlyPaidPaymentsMadePositiveUnderADecimalComma()
     {
         var (_, _, reference, _, _) = await _request.CreateMultibancoReference("order-4", 20m, 3);
         sandbox.State.References[reference!].Payments.AddRange([
             new SandboxPayment("paga", "-10.50"), new SandboxPayment("em processamento", "5"), new SandboxPayment("cancelada", "100")]);
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            var (value, _, expired) = await _request.ReferenceInfo(reference);
 
-        var (value, _, expired) = await _request.ReferenceInfo(reference);
-
-        Assert.Equal(15.50m, value);
-        Assert.False(expired);
+            Assert.Equal(15.50m, value);
+            Assert.False(expired);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 
     [Fact]

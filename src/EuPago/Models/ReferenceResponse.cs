@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Newtonsoft.Json;
 
@@ -84,7 +85,7 @@ internal class ReferenceResponse {
         };
             // Sums only payments whose estado is paid, processing or transferred; each value is
             // made positive first, e.g. "-10.50" and "5" give 15.50.
-            return Payments.Where((Payment p) => paymentValidStatus.Any((string pvs) => pvs.Equals(p.Status, StringComparison.InvariantCultureIgnoreCase))).Sum((Payment p) => Math.Abs(decimal.Parse(p.Value)));
+            return Payments.Where((Payment p) => paymentValidStatus.Any((string pvs) => pvs.Equals(p.Status, StringComparison.InvariantCultureIgnoreCase))).Sum((Payment p) => Math.Abs(decimal.Parse(p.Value, CultureInfo.InvariantCulture)));
         } catch {
             return decimal.Zero;
         }
