@@ -27,7 +27,8 @@ namespace CalviVo.EuPago
 
         /// <summary>
         /// Posts the payload as UTF-8 JSON and returns the body whatever the HTTP status. Any
-        /// exception, including a timeout, is swallowed and gives null.
+        /// exception, including a timeout, is swallowed and gives null; the callers that switch
+        /// hosts turn that null into an exception to reach their switch.
         /// </summary>
         private async Task<string?> PostAsync(HttpClient client, string endpoint, object payload)
         {
@@ -56,12 +57,14 @@ namespace CalviVo.EuPago
             };
             string responseString;
             try {
-                responseString = await PostAsync(client, _endpoints.MultibancoCreate, payload);
+                responseString = await PostAsync(client, _endpoints.MultibancoCreate, payload) ?? throw new HttpRequestException();
             }
             catch {
                 _endpoints.ChangeEndpoint();
                 responseString = await PostAsync(client, _endpoints.MultibancoCreate, payload);
             }
+            if (string.IsNullOrEmpty(responseString))
+                return (false, null, null, null, null);
             var response = JsonConvert.DeserializeObject<MultibancoResponse>(responseString);
             return (response.Success, response.Entity, response.Reference, response.EndDate, responseString);
         }
@@ -109,12 +112,14 @@ namespace CalviVo.EuPago
             };
             string responseString;
             try {
-                responseString = await PostAsync(client, _endpoints.CreditCardCreate, payload);
+                responseString = await PostAsync(client, _endpoints.CreditCardCreate, payload) ?? throw new HttpRequestException();
             }
             catch {
                 _endpoints.ChangeEndpoint();
                 responseString = await PostAsync(client, _endpoints.CreditCardCreate, payload);
             }
+            if (string.IsNullOrEmpty(responseString))
+                return (false, null, null, null);
             var response = JsonConvert.DeserializeObject<CreditCardResponse>(responseString);
             return (response.Success, response.Reference, response.RedirectUrl, responseString);
         }
@@ -135,12 +140,14 @@ namespace CalviVo.EuPago
             };
             string responseString;
             try {
-                responseString = await PostAsync(client, _endpoints.ReferenceInfo, payload);
+                responseString = await PostAsync(client, _endpoints.ReferenceInfo, payload) ?? throw new HttpRequestException();
             }
             catch {
                 _endpoints.ChangeEndpoint();
                 responseString = await PostAsync(client, _endpoints.ReferenceInfo, payload);
             }
+            if (string.IsNullOrEmpty(responseString))
+                return (decimal.Zero, null, false);
             var response = JsonConvert.DeserializeObject<ReferenceResponse>(responseString);
             return (response.PaidValue(), responseString, response.IsExpired());
         }

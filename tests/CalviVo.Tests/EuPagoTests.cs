@@ -50,23 +50,42 @@ public class EuPagoTests(Sandbox sandbox)
     }
 
     [Fact]
-    public async Task CreateMbWayReference_FailsOnARefusedPhoneOrASilentHost()
+    public async Task CreateMbWayReference_FailsOnARefusedPhone()
     {
         Assert.False((await _request.CreateMbWayReference("order-2", 7.25m, "12345")).success);
+    }
 
+    [Fact]
+    public async Task EveryCall_ReportsFailureWhenTheHostDropsTheConnection_AfterSwitchingHostsOnceButMbWay()
+    {
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
-        var closedPort = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
+        var connections = 0;
+        _ = Task.Run(async () =>
+        {
+            while (true)
+            {
+                using var socket = await listener.AcceptSocketAsync();
+                Interlocked.Increment(ref connections);
+            }
+        });
         var url = Environment.GetEnvironmentVariable("EUPAGO_SANDBOX_URL");
-        Environment.SetEnvironmentVariable("EUPAGO_SANDBOX_URL", $"http://127.0.0.1:{closedPort}");
+        Environment.SetEnvironmentVariable("EUPAGO_SANDBOX_URL", $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}");
         try
         {
+            Assert.Equal<(bool, string?, string?, DateOnly?, string?)>((false, null, null, null, null), await _request.CreateMultibancoReference("order-1", 12.5m, 3));
+            Assert.Equal(2, Volatile.Read(ref connections));
             Assert.Equal<(bool, string?, string?)>((false, null, null), await _request.CreateMbWayReference("order-2", 7.25m, "912345678"));
+            Assert.Equal(3, Volatile.Read(ref connections));
+            Assert.Equal<(bool, string?, string?, string?)>((false, null, null, null), await _request.CreateCreditCardPayment("order-3", 30m, "PT", "https://shop.test/ok", "https://shop.test/fail", "https://shop.test/back"));
+            Assert.Equal(5, Volatile.Read(ref connections));
+            Assert.Equal<(decimal, string?, bool)>((0m, null, false), await _request.ReferenceInfo("123456789"));
+            Assert.Equal(7, Volatile.Read(ref connections));
         }
         finally
         {
             Environment.SetEnvironmentVariable("EUPAGO_SANDBOX_URL", url);
+            listener.Stop();
         }
     }
 
