@@ -83,8 +83,7 @@ public static class SandboxApp
             {
                 Id = Guid.NewGuid().ToString("N")[..17].ToUpperInvariant(),
                 Intent = Text(body, "intent"),
-                PurchaseUnits = body["purchase_units"]?.DeepClone(),
-                ApplicationContext = body["application_context"]?.DeepClone()
+                PurchaseUnits = body["purchase_units"]?.DeepClone()
             };
             state.Orders[order.Id] = order;
             return Results.Json(Render(order, request), statusCode: 201);

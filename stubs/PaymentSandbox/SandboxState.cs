@@ -39,7 +39,6 @@ public class SandboxOrder
     public string? Intent { get; init; }
     public string Status { get; set; } = "CREATED";
     public JsonNode? PurchaseUnits { get; init; }
-    public JsonNode? ApplicationContext { get; init; }
     public string? PayerId { get; set; }
     public string? PayerEmail { get; set; }
 }
