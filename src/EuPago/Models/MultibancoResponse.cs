@@ -69,5 +69,5 @@ internal class MultibancoResponse {
     /// Only a 10-character yyyy-MM-dd style value is parsed, e.g. "2024-03-15" gives year 2024,
     /// month 3, day 15; other lengths give null, but non-numeric parts or an invalid day throw.
     /// </summary>
-    public DateOnly? EndDate => DateEndString == null ? ((DateOnly?)null) : ((DateEndString.Length == 10) ? new DateOnly(int.Parse(DateEndString[..4]), int.Parse(DateEndString.Substring(5, 2)), int.Parse(DateEndString.Substring(8, 2))) : ((DateOnly?)null));
+    public DateOnly? EndDate => DateEndString == null ? null : DateEndString.Length == 10 ? new DateOnly(int.Parse(DateEndString[..4]), int.Parse(DateEndString.Substring(5, 2)), int.Parse(DateEndString.Substring(8, 2))) : null;
 }
