@@ -44,7 +44,7 @@ internal class ReferenceResponse {
     }
 
     [JsonProperty("estado_referencia")]
-    private string Status {
+    private string ReferenceStatus {
         get;
         set;
     }
@@ -94,7 +94,7 @@ internal class ReferenceResponse {
     /// <summary>
     /// Reads estado_referencia, not estado, and compares case-sensitively.
     /// </summary>
-    public bool IsExpired() => Status == "expirada";
+    public bool IsExpired() => ReferenceStatus == "expirada";
 
     internal class Payment {
         [JsonProperty("estado")]
