@@ -85,7 +85,7 @@ internal class ReferenceResponse {
         };
             // Sums only payments whose estado is paid, processing or transferred; each value is
             // made positive first, e.g. "-10.50" and "5" give 15.50.
-            return Payments.Where((Payment p) => paymentValidStatus.Any((string pvs) => pvs.Equals(p.Status, StringComparison.InvariantCultureIgnoreCase))).Sum((Payment p) => Math.Abs(decimal.Parse(p.Value, CultureInfo.InvariantCulture)));
+            return Payments.Where(p => paymentValidStatus.Any(pvs => pvs.Equals(p.Status, StringComparison.InvariantCultureIgnoreCase))).Sum(p => Math.Abs(decimal.Parse(p.Value, CultureInfo.InvariantCulture)));
         } catch {
             return decimal.Zero;
         }
