@@ -164,7 +164,7 @@ public class Request
     public async Task<(bool Success, string? PayerId, string? PayerEmail, string Json)> CaptureOrder(string orderId)
     {
         await GenerateAccessToken();
-        var getUrl = string.Format(CaptureOrderUrl, orderId);
+        var captureUrl = string.Format(CaptureOrderUrl, orderId);
 
         using var client = new HttpClient();
 
@@ -174,7 +174,7 @@ public class Request
             new AuthenticationHeaderValue("Bearer", _accessToken);
         client.DefaultRequestHeaders.Add("Prefer", "return=representation");
 
-        var response = await client.PostAsync(getUrl, content);
+        var response = await client.PostAsync(captureUrl, content);
         var responseString = await response.Content.ReadAsStringAsync();
         var capture =
             JsonConvert.DeserializeObject<CalviVo.PayPal.Models.Response.Order>(responseString);
@@ -203,14 +203,14 @@ public class Request
 
         var response = await client.GetAsync(getUrl);
         var responseString = await response.Content.ReadAsStringAsync();
-        var capture =
+        var order =
             JsonConvert.DeserializeObject<CalviVo.PayPal.Models.Response.Order>(responseString);
 
-        if (!string.Equals(capture.Status, "completed", StringComparison.InvariantCultureIgnoreCase))
+        if (!string.Equals(order.Status, "completed", StringComparison.InvariantCultureIgnoreCase))
             return (false, null, null, responseString);
 
-        var payerId = capture.Payer?.PayerId ?? string.Empty;
-        var payerEmail = capture.Payer?.Email ?? string.Empty;
+        var payerId = order.Payer?.PayerId ?? string.Empty;
+        var payerEmail = order.Payer?.Email ?? string.Empty;
         return (true, payerId, payerEmail, responseString);
     }
 
